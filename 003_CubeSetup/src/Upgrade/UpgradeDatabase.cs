@@ -1,0 +1,9 @@
+namespace Cube.Setup.Upgrade
+{
+    public class UpgradeDatabase
+    {
+        public UpgradeDatabase()
+        {
+        }
+    }
+}
