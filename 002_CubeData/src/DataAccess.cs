@@ -77,9 +77,9 @@ namespace Cube.Data
             try
             {
                 // cadena de conexión en caso que la base de datos no exista
-                strConnectionNewDB = "Data Source=" + Cube.User.Paths.GetApplicationPath  + "\\Cube.db;Version=3;" + "New=True;" + "Compress=True;"; // creamos base de datos
+                strConnectionNewDB = "Data Source=" + Cube.User.Paths.GetApplicationPath  + "/Cube.db;Version=3;" + "New=True;" + "Compress=True;"; // creamos base de datos
                 // cadena de conexión en caso que la base de datos si creada
-                strConnection = "Data Source=" + Cube.User.Paths.GetApplicationPath + "\\Cube.db;Version=3;" + "New=False;" + "Compress=True;"; // conectamos y creamos DATABASE
+                strConnection = "Data Source=" + Cube.User.Paths.GetApplicationPath + "/Cube.db;Version=3;" + "New=False;" + "Compress=True;"; // conectamos y creamos DATABASE
 
                 // generamos la conexión a la base de datos
                 sqlConnection = new SQLiteConnection(strConnection);

@@ -90,13 +90,6 @@ namespace Mod.Partners
 
         private void Worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            //if cancel pending, then cancel the operation (thread) on next cycle
-            if (worker.CancellationPending)
-            {
-                e.Cancel = true;
-                return;
-            }
-
             int intRowCount = dt.Rows.Count;
             // Integer step per row. With 3 rows the step is 33 and the final progress is 99; with
             // 0 rows it is 0, which avoids dividing by zero.
@@ -109,6 +102,13 @@ namespace Mod.Partners
 
             foreach (DataRow row in dt.Rows)
             {
+                //if cancel pending, then cancel the operation (thread) on next cycle
+                if (worker.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+
                 YourLink = row["YourLink"].ToString();
                 PartnerLink = row["PartnerLink"].ToString();
 
@@ -160,8 +160,10 @@ namespace Mod.Partners
         /// </summary>
         private void Worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            // Raised on the thread that started the worker; a subscriber must be attached.
-            ProgressChanged(sender, e);
+            // Raised on the thread that started the worker; a subscriber must be attached. A report
+            // that arrives after a cancel is dropped, since the canceller has let the worker go.
+            if (!worker.CancellationPending)
+                ProgressChanged(sender, e);
         }
 
         /// <summary>

@@ -62,8 +62,8 @@ namespace Cube.Forms
             ModuleManager.Instance.ShowWindow(ModuleManager.Modules.Main);
             // Image.FromFile throws if a theme file is missing, which aborts construction of the
             // window.
-            leftGroupContainer.BackgroundImage = Image.FromFile(Cube.User.Paths.GetThemePath + "\\left-menu.png");
-            logo.BackgroundImage = Image.FromFile(Cube.User.Paths.GetThemePath + "\\logo-transp-small.png");
+            leftGroupContainer.BackgroundImage = Image.FromFile(Cube.User.Paths.GetThemePath + "/left-menu.png");
+            logo.BackgroundImage = Image.FromFile(Cube.User.Paths.GetThemePath + "/logo-transp-small.png");
             logo.BackgroundImageLayout = ImageLayout.Center;
             // Every toolbar item is enumerated as a ToolStripButton; any other item type added to
             // Toolbar makes this loop throw.

@@ -21,9 +21,9 @@ namespace Cube.Forms
 		public ExplorerGroupHeader()
 		{
 			InitializeComponent();
-			leftPictureBox.Image		= System.Drawing.Image.FromFile (Paths.GetThemePath + @"\header-menu-left.bmp");
-			rightPictureBox.Image		= System.Drawing.Image.FromFile (Paths.GetThemePath + @"\header-menu-right.bmp");
-			BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"\header-menu.bmp");
+			leftPictureBox.Image		= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/header-menu-left.bmp");
+			rightPictureBox.Image		= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/header-menu-right.bmp");
+			BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/header-menu.bmp");
 		}
 		protected override void Dispose( bool disposing )
 		{
@@ -105,12 +105,12 @@ namespace Cube.Forms
 			if(Parent.Height ==28)
 			{
 				Parent.Height =intParentHeight;				
-				BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"\header-menu.bmp");
+				BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/header-menu.bmp");
 			}else{
 				// The current height is saved so the next click can restore it.
 				intParentHeight=Parent.Height ;
 				Parent.Height =28;
-				BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"\header-menu-closed.bmp");
+				BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/header-menu-closed.bmp");
 			}
 		}
 	}

@@ -32,9 +32,9 @@ namespace Cube.Forms
 		{
 			// The files are read on every mouse enter, and a missing theme file makes
 			// Image.FromFile throw.
-			leftPictureBox.Image		= System.Drawing.Image.FromFile (Paths.GetThemePath + @"\leftmenu-hover.bmp");
-			rightPictureBox.Image		= System.Drawing.Image.FromFile (Paths.GetThemePath + @"\rightmenu-hover.bmp");
-			BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"\menu-hover.bmp");
+			leftPictureBox.Image		= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/leftmenu-hover.bmp");
+			rightPictureBox.Image		= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/rightmenu-hover.bmp");
+			BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/menu-hover.bmp");
 		}
 		private void MenuText_MouseLeave(object sender, System.EventArgs e)
 		{

@@ -425,7 +425,7 @@ namespace Mod.Advertising.Masks
             this.listCampains.Size = new Size(655, 199);
             this.listCampains.TabIndex = 5;
             this.listCampains.UseCompatibleStateImageBehavior = false;
-            this.listCampains.View = View.Details;
+            this.listCampains.View = System.Windows.Forms.View.Details;
             this.listCampains.DoubleClick += new EventHandler(this.ListCampaigns_DoubleClick);
             this.listCampains.MouseUp += new MouseEventHandler(this.ListCampaigns_MouseUp);
             // 
@@ -509,7 +509,7 @@ namespace Mod.Advertising.Masks
             this.listPayments.Size = new Size(655, 201);
             this.listPayments.TabIndex = 12;
             this.listPayments.UseCompatibleStateImageBehavior = false;
-            this.listPayments.View = View.Details;
+            this.listPayments.View = System.Windows.Forms.View.Details;
             this.listPayments.DoubleClick += new EventHandler(this.ListPayments_DoubleClick);
             this.listPayments.MouseUp += new MouseEventHandler(this.ListPayments_MouseUp);
             // 

@@ -114,7 +114,7 @@ namespace Mod.Advertising.Masks
             this.listPayments.Size = new Size(655, 454);
             this.listPayments.TabIndex = 11;
             this.listPayments.UseCompatibleStateImageBehavior = false;
-            this.listPayments.View = View.Details;
+            this.listPayments.View = System.Windows.Forms.View.Details;
             // 
             // columnHeader11
             // 

@@ -2,11 +2,9 @@ using System.Windows.Forms;
 
 using Cube;
 using Cube.User;
-using Cube.Modules.Mail;
 
 using Mod.Partners.Model;
 using Mod.Partners.Masks;
-using Mod.Partners.Data;
 using Mod.Partners.View;
 
 

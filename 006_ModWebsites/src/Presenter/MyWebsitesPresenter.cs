@@ -6,6 +6,7 @@ using Cube.Data;
 using Cube.Modules.Masks;
 using Cube.User;
 using Mod.Websites.Masks.SubMasks;
+using Mod.Partners.Masks.SubMasks;
 using Mod.Websites.Model;
 
 namespace Mod.Websites.Presenter

@@ -498,7 +498,7 @@ namespace Mod.Advertising.Masks.SubMasks {
       this.listAdUnits.Size = new Size( 349, 113 );
       this.listAdUnits.TabIndex = 48;
       this.listAdUnits.UseCompatibleStateImageBehavior = false;
-      this.listAdUnits.View = View.Details;
+      this.listAdUnits.View = System.Windows.Forms.View.Details;
       // 
       // columnHeader1
       // 

@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using Cube;
 using Cube.User;
 using Cube.Modules.Masks;
-using Cube.Modules.Mail;
 
 namespace Mod.Partners.Masks.SubMasks
 {

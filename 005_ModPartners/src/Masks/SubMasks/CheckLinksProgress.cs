@@ -25,8 +25,15 @@ namespace Mod.Partners.Masks.SubMasks
             InitializeComponent();
             this.lblTitle.Text = "Checking links";
             this.Toolbar.Items[1].Enabled = false;
+            // Closing the sub-mask disposes it, which cancels the check.
+            this.Disposed += new EventHandler(CheckLinksProgress_Disposed);
         }
         #endregion
+
+        private void CheckLinksProgress_Disposed(object sender, EventArgs e)
+        {
+            CancelCheck(sender, e);
+        }
 
         #region Properties
         /// <summary>

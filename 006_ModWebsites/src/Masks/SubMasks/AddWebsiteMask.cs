@@ -70,10 +70,10 @@ namespace Mod.Websites.Masks.SubMasks
             this.txtCosts.Text = dataElement.Costs.ToString();
             this.id = dataElement.ID;
 
-            // The null test is on PayedUntil while the value read is DomainExpiration; if
+            // The null test is on the value read, because if
             // DomainExpiration is null, Convert.ToDateTime returns DateTime.MinValue, which is
             // below the picker's minimum date and makes the assignment throw.
-            if (dataElement.PayedUntil != null)
+            if (dataElement.DomainExpiration != null)
             {
                 this.dateTimePicker.Value = Convert.ToDateTime(dataElement.DomainExpiration);
             }

@@ -1,0 +1,115 @@
+using System.Windows.Forms;
+
+namespace Mod.Overview
+{
+    /// <summary>
+    /// Host control with an "Advertising" tab holding an AdvertiserPaymentsHistory and a
+    /// "Websites" tab holding the websites' PaymentsHistory, each docked to fill its tab.
+    /// </summary>
+    public class CostsMask : System.Windows.Forms.UserControl
+    {
+        #region Variables
+        private Mod.Advertising.Masks.AdvertiserPaymentsHistory objAdvertiserPaymentsHistory = null;
+        private Mod.Websites.Masks.PaymentsHistory objWebsitesPaymentsHistory = null;
+        private System.ComponentModel.IContainer components;
+        #endregion
+
+        public CostsMask()
+        {
+            InitializeComponent();
+            // This must run after InitializeComponent, because it adds to tabPage1 and tabPage2,
+            // which are created there.
+            LoadMasks();
+        }
+
+        private void LoadMasks()
+        {
+            objAdvertiserPaymentsHistory = new Mod.Advertising.Masks.AdvertiserPaymentsHistory();
+            objAdvertiserPaymentsHistory.Dock = DockStyle.Fill;
+            this.tabPage1.Controls.Add(objAdvertiserPaymentsHistory);
+
+            objWebsitesPaymentsHistory = new Mod.Websites.Masks.PaymentsHistory();
+            objWebsitesPaymentsHistory.Dock = DockStyle.Fill;
+            this.tabPage2.Controls.Add(objWebsitesPaymentsHistory);
+        }
+
+        #region refering to WinForms
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.tabPage1 = new System.Windows.Forms.TabPage();
+            this.tabPage2 = new System.Windows.Forms.TabPage();
+            this.tabControl1 = new System.Windows.Forms.TabControl();
+            this.tabControl1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // tabPage1
+            // 
+            this.tabPage1.Location = new System.Drawing.Point(4, 26);
+            this.tabPage1.Name = "tabPage1";
+            this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage1.Size = new System.Drawing.Size(647, 360);
+            this.tabPage1.TabIndex = 0;
+            this.tabPage1.Text = "Advertising";
+            this.tabPage1.UseVisualStyleBackColor = true;
+            // 
+            // tabPage2
+            // 
+            this.tabPage2.Location = new System.Drawing.Point(4, 26);
+            this.tabPage2.Name = "tabPage2";
+            this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPage2.Size = new System.Drawing.Size(647, 360);
+            this.tabPage2.TabIndex = 1;
+            this.tabPage2.Text = "Websites";
+            this.tabPage2.UseVisualStyleBackColor = true;
+            // 
+            // tabControl1
+            // 
+            this.tabControl1.Controls.Add(this.tabPage1);
+            this.tabControl1.Controls.Add(this.tabPage2);
+            this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tabControl1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.tabControl1.ItemSize = new System.Drawing.Size(67, 22);
+            this.tabControl1.Location = new System.Drawing.Point(0, 0);
+            this.tabControl1.Name = "tabControl1";
+            this.tabControl1.SelectedIndex = 0;
+            this.tabControl1.Size = new System.Drawing.Size(655, 390);
+            this.tabControl1.TabIndex = 3;
+            // 
+            // CostsMask
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.tabControl1);
+            this.Name = "CostsMask";
+            this.Size = new System.Drawing.Size(655, 390);
+            this.tabControl1.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+        private TabPage tabPage1;
+        private TabPage tabPage2;
+        private TabControl tabControl1;
+        #endregion
+    }
+}
