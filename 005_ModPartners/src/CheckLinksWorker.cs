@@ -160,10 +160,8 @@ namespace Mod.Partners
         /// </summary>
         private void Worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            // Raised on the thread that started the worker; a subscriber must be attached. A report
-            // that arrives after a cancel is dropped, since the canceller has let the worker go.
-            if (!worker.CancellationPending)
-                ProgressChanged(sender, e);
+            // Raised on the thread that started the worker; a subscriber must be attached.
+            ProgressChanged(sender, e);
         }
 
         /// <summary>
