@@ -182,6 +182,7 @@ namespace Mod.Partners
             try
             {
                 strYourLink = strYourLink.Replace("http://", string.Empty);
+                strYourLink = strYourLink.Replace("https://", string.Empty);
 
                 // remove any www. leftovers from the domain name
                 strYourLink = strYourLink.Replace("www.", string.Empty);
