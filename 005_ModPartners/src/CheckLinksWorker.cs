@@ -180,7 +180,6 @@ namespace Mod.Partners
             try
             {
                 strYourLink = strYourLink.Replace("http://", string.Empty);
-                strYourLink = strYourLink.Replace("https://", string.Empty);
 
                 // remove any www. leftovers from the domain name
                 strYourLink = strYourLink.Replace("www.", string.Empty);

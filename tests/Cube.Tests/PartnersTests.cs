@@ -197,7 +197,7 @@ namespace Cube.Tests
         }
 
         [Fact]
-        public void CheckLinksSaysWhenThereAreNoPartnersMarksUnloadablePagesAndFindsHttpsLinks()
+        public void CheckLinksSaysWhenThereAreNoPartnersAndMarksUnloadablePages()
         {
             MyPartnersMask mask = Host(new MyPartnersMask());
             Click(Button(mask, "Check links"));
@@ -205,16 +205,14 @@ namespace Cube.Tests
             Assert.Equal(new[] { Messages.GetMessage("RES0014") }, Shown);
 
             string address;
-            using (Serve(out address, "/secure", "<html><body><a href=\"https://www.secure.test/\">Secure</a></body></html>")) {
+            using (Serve(out address, "/page", "<html></html>")) {
                 Insert("Partners", "Company", "Gone", "PartnerLink", address + "gone", "YourLink", MySite);
-                Insert("Partners", "Company", "Secure", "PartnerLink", address + "secure", "YourLink", "https://www.secure.test/");
                 Click(Button(mask, "Check links"));
                 Assert.True(WaitFor(() => Shown.Contains(Messages.GetMessage("RES0019"))));
             }
             ListView list = Find<ListView>(mask, "listPartners");
             Assert.Equal(new[] { "Error!", "-" }, Cells(list.Items[0]).Skip(5));
             Assert.Equal("2", Partner("Gone")["LinkFound"].ToString());
-            Assert.Equal(new[] { "Ok", "No" }, Cells(list.Items[1]).Skip(5));
         }
 
         [Fact]

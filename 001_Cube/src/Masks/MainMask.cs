@@ -37,7 +37,7 @@ namespace Cube.Masks
             // there.
             LoadMasks();
             // Name and version are read from the assembly at run time.
-            this.lblProductName.Text = Application.ProductName;
+            this.lblProductName.Text = Assembly.GetExecutingAssembly().GetName().Name;
             this.lblVersion.Text = "Version " + Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
