@@ -273,6 +273,7 @@ namespace Mod.Advertising.Presenter
                 s.Select("Running");
                 s.Select("StartDate");
                 s.Select("EndDate");
+                s.Select("PayDay");
                 s.From("Advertiser");
                 if (this.blnFilter)
                 {
@@ -413,7 +414,6 @@ namespace Mod.Advertising.Presenter
                 s.Source(model.Table);
                 s.SetColumnValue("Campain", model.Campaign);
                 s.SetColumnValue("YourWebsite", model.YourWebsite);
-                s.SetColumnValue("Price", model.Price.ToString());
                 s.SetColumnValue("CostsModel", model.CostsModel);
                 s.SetColumnValue("BannerType", model.BannerType);
                 s.SetColumnValue("Running", model.Running.ToString());

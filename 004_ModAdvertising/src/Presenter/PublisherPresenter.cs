@@ -359,7 +359,16 @@ namespace Mod.Advertising.Presenter
                 if (Confirm)
                 {
                     //Close them up and make the adunits available then delete
-                    CloseCampaign();
+                    if (!CloseCampaign())
+                    {
+                        return;
+                    }
+
+                    // Its payments go too, or a new campaign that gets the same ID would inherit them.
+                    SQLDelete sp = new SQLDelete();
+                    sp.Source("PublisherPayments");
+                    sp.Filter("CampaignID", view.CurrentID.ToString());
+                    sp.Execute();
 
                     SQLDelete sm = new SQLDelete();
                     sm.Source("Publisher");
@@ -551,7 +560,6 @@ namespace Mod.Advertising.Presenter
                 cmd.SetColumnValue("CampaignName", pm.Campaign);
                 cmd.SetColumnValue("CampaignType", pm.CampaignType);
                 cmd.SetColumnValue("YourWebsite", pm.YourWebsite);
-                cmd.SetColumnValue("Costs", pm.Costs.ToString());
                 cmd.SetColumnValue("Client", pm.Client);
                 cmd.SetColumnValue("StartDate", pm.StartDate.ToString());
                 cmd.SetColumnValue("EndDate", pm.EndDate.ToString());
@@ -664,9 +672,9 @@ namespace Mod.Advertising.Presenter
 
         /// <summary>
         /// Asks for confirmation, frees every unit listed in the campaign's AdUnits column, then
-        /// sets Running to 0.
+        /// sets Running to 0. Returns false when the close is declined or fails.
         /// </summary>
-        private void CloseCampaign()
+        private bool CloseCampaign()
         {
             try
             {
@@ -710,10 +718,12 @@ namespace Mod.Advertising.Presenter
                     cmd.Where("ID", view.CurrentID.ToString());
                     cmd.Execute();
                 }
+                return Confirm;
             }
             catch (Exception ex)
             {
                 MessageDialog.Error(ex);
+                return false;
             }
         }
 

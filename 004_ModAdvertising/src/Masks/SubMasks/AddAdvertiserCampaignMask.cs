@@ -82,7 +82,7 @@ namespace Mod.Advertising.Masks.SubMasks
             {
                 this.model.PayDay = 0;
             }
-            // The price box is hidden, so the price is always saved as 0 here.
+            // The price box is hidden, so a new campaign's price is 0; an edit keeps the stored total.
             this.model.Price = 0;
             this.model.YourWebsite = this.cmbYourWebsite.Text;
 

@@ -115,7 +115,7 @@ namespace Mod.Advertising.Masks.SubMasks {
       this.model.Campaign = this.txtCampain.Text;
       this.model.CampaignType = this.cmbCampaignType.Text;
       this.model.YourWebsite = this.cmbYourWebsite.Text;
-      // Costs is always stored as 0, whatever txtCosts holds.
+      // Costs is always 0, whatever txtCosts holds; only a new campaign stores it, an edit keeps it.
       this.model.Costs = 0;
       this.model.ID = this.id;
 
