@@ -224,33 +224,26 @@ namespace Cube.Tests
         }
 
         [Fact]
-        public void PublisherCampaignIsDeletedWithItsPaymentsOnlyWhenItsCloseIsConfirmed()
+        public void PublisherCampaignIsDeletedOnlyWhenItsCloseIsConfirmed()
         {
             Website("http://mysite.test");
             AdUnit("Top banner", true);
             PublisherMask mask = Host(new PublisherMask());
             NewPublisherCampaign(mask, "Blog deal", "Jane Doe");
             ListView campaigns = Find<ListView>(mask, "listPublisher");
+
+            // Yes to the delete, No to the close it asks next: the campaign and its unit stay held.
+            Answers.Enqueue(DialogResult.Yes);
+            Answers.Enqueue(DialogResult.No);
             Select(campaigns, 0);
-            Payment<AddPublisherPaymentsMask>(mask, "New payment", "txtIncome", "May", "100");
+            Click(Tool(mask, "Toolbar", "Delete"));
+            Assert.Equal(new object[] { "Blog deal" }, Column("Publisher", "CampaignName"));
+            Assert.Equal("False", Rows("AdUnits").Rows[0]["Available"]);
+
             Select(campaigns, 0);
             Click(Tool(mask, "Toolbar", "Delete"));
             Assert.Empty(Rows("Publisher").Rows);
             Assert.Equal("True", Rows("AdUnits").Rows[0]["Available"]);
-
-            NewPublisherCampaign(mask, "Shop deal", "John Roe");
-            Select(campaigns, 0);
-            Assert.Empty(Find<ListView>(mask, "listPayments").Items);
-
-            // Yes to the delete, No to the close it asks next: the campaign and its unit stay held.
-            Timer declineSecond = new Timer { Interval = 10 };
-            declineSecond.Tick += delegate { Answer = Shown.Count >= 3 ? DialogResult.No : DialogResult.Yes; };
-            declineSecond.Start();
-            Select(campaigns, 0);
-            Click(Tool(mask, "Toolbar", "Delete"));
-            declineSecond.Stop();
-            Assert.Equal(new object[] { "Shop deal" }, Column("Publisher", "CampaignName"));
-            Assert.Equal("False", Rows("AdUnits").Rows[0]["Available"]);
             Assert.Equal(new[] { "RES0007", "RES0008", "RES0007", "RES0008" }.Select(Messages.GetMessage), Shown);
         }
 

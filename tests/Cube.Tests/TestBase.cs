@@ -21,6 +21,10 @@ namespace Cube.Tests
     {
         protected readonly List<string> Shown = new List<string>();
         protected DialogResult Answer = DialogResult.Yes;
+        /// <summary>
+        /// Answers for the next message boxes, in order, before Answer is used again.
+        /// </summary>
+        protected readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer();
 
@@ -52,7 +56,7 @@ namespace Cube.Tests
             foreach (Form form in new ArrayList(Application.OpenForms)) {
                 if (form.GetType().Name.Contains("MessageBoxForm") && answered.Add(form)) {
                     Shown.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                    form.DialogResult = Answer;
+                    form.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : Answer;
                 }
             }
         }

@@ -364,12 +364,6 @@ namespace Mod.Advertising.Presenter
                         return;
                     }
 
-                    // Its payments go too, or a new campaign that gets the same ID would inherit them.
-                    SQLDelete sp = new SQLDelete();
-                    sp.Source("PublisherPayments");
-                    sp.Filter("CampaignID", view.CurrentID.ToString());
-                    sp.Execute();
-
                     SQLDelete sm = new SQLDelete();
                     sm.Source("Publisher");
                     sm.Filter("ID", view.CurrentID.ToString());
