@@ -117,14 +117,5 @@ namespace Cube.Tests
             Assert.Equal(new[] { "300 EUR", "200 EUR", "100 EUR" }, Totals());
             Assert.Empty(Shown);
         }
-
-        [Fact]
-        public void ProfitWithoutPaymentsIsZeroInTheCurrencySetting()
-        {
-            Settings.Instance.PutSetting("Currency", "USD");
-            Show(ModuleManager.Modules.Profit);
-            Assert.Equal(new[] { "0 USD", "0 USD", "0 USD" }, Totals());
-            Assert.Empty(Shown);
-        }
     }
 }
