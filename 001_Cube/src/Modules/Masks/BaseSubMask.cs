@@ -49,20 +49,20 @@ namespace Cube.Modules.Masks
             // 
             // Toolbar
             // 
-            this.Toolbar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.Toolbar.Dock = System.Windows.Forms.DockStyle.None;
+            this.Toolbar.BackColor = System.Drawing.Color.White;
             this.Toolbar.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
             this.Toolbar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
                 this.toolStripButton1,
                 this.toolStripButton2});
-            this.Toolbar.Location = new System.Drawing.Point(276, 9);
+            this.Toolbar.Location = new System.Drawing.Point(0, 0);
             this.Toolbar.Name = "Toolbar";
             this.Toolbar.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
-            this.Toolbar.Size = new System.Drawing.Size(90, 25);
+            this.Toolbar.Size = new System.Drawing.Size(368, 25);
             this.Toolbar.TabIndex = 1;
             // 
             // toolStripButton1
             // 
+            this.toolStripButton1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.toolStripButton1.Name = "toolStripButton1";
             this.toolStripButton1.Size = new System.Drawing.Size(40, 22);
             this.toolStripButton1.Text = "Close";
@@ -70,6 +70,7 @@ namespace Cube.Modules.Masks
             // 
             // toolStripButton2
             // 
+            this.toolStripButton2.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.toolStripButton2.Name = "toolStripButton2";
             this.toolStripButton2.Size = new System.Drawing.Size(35, 22);
             this.toolStripButton2.Text = "Save";
