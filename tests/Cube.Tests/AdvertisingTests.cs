@@ -27,7 +27,7 @@ namespace Cube.Tests
             Assert.Equal("http://mysite.test", list.Items[0].SubItems[2].Text);
 
             Select(list, 0);
-            Click(Tool(mask, "Toolbar", "Edit"));
+            Click(Button(mask, "Toolbar", "Edit"));
             AddAdvertiserCampaignMask edit = SubMask<AddAdvertiserCampaignMask>(mask);
             Assert.Equal("Spring", Find<TextBox>(edit, "txtCampain").Text);
             Find<TextBox>(edit, "txtCampain").Text = "Summer";
@@ -47,7 +47,7 @@ namespace Cube.Tests
             Assert.Equal("Stopped", list.Items[0].SubItems[6].Text);
 
             Select(list, 0);
-            Click(Tool(mask, "Toolbar", "Delete"));
+            Click(Button(mask, "Toolbar", "Delete"));
             Assert.Equal(new[] { "Autumn" }, Column("Advertiser", "Campain"));
             Assert.Equal(new[] { Messages.GetMessage("RES0008"), Messages.GetMessage("RES0007") }, Shown);
         }
@@ -76,7 +76,7 @@ namespace Cube.Tests
 
             Select(campaigns, 0);
             Select(payments, 1);
-            Click(Tool(mask, "Toolbar2", "Delete"));
+            Click(Button(mask, "Toolbar2", "Delete"));
             Assert.Equal(100d, Convert.ToDouble(Rows("Advertiser").Rows[0]["Price"]));
             Assert.Equal(1, Rows("AdvertiserPayments").Rows.Count);
             Assert.Equal(new[] { Messages.GetMessage("RES0009") }, Shown);
@@ -164,7 +164,7 @@ namespace Cube.Tests
 
             Select(campaigns, 0);
             Select(payments, 1);
-            Click(Tool(mask, "Toolbar2", "Delete"));
+            Click(Button(mask, "Toolbar2", "Delete"));
             Assert.Equal(150d, Convert.ToDouble(Rows("Publisher").Rows[0]["Costs"]));
             Assert.Equal(new[] { "May" }, Column("PublisherPayments", "Month"));
         }
@@ -204,7 +204,7 @@ namespace Cube.Tests
             Select(Find<ListView>(advertiser, "listCampains"), 0);
             Payment<AddAdvertiserPaymentsMask>(advertiser, "New payment", "txtAmount", "January", "120");
             Select(Find<ListView>(advertiser, "listCampains"), 0);
-            Click(Tool(advertiser, "Toolbar", "Edit"));
+            Click(Button(advertiser, "Toolbar", "Edit"));
             Find<TextBox>(SubMask<AddAdvertiserCampaignMask>(advertiser), "txtCampain").Text = "Summer";
             Save(SubMask<AddAdvertiserCampaignMask>(advertiser));
             Assert.Equal("Summer", Rows("Advertiser").Rows[0]["Campain"]);
@@ -215,7 +215,7 @@ namespace Cube.Tests
             Select(Find<ListView>(publisher, "listPublisher"), 0);
             Payment<AddPublisherPaymentsMask>(publisher, "New payment", "txtIncome", "May", "100");
             Select(Find<ListView>(publisher, "listPublisher"), 0);
-            Click(Tool(publisher, "Toolbar", "Edit"));
+            Click(Button(publisher, "Toolbar", "Edit"));
             Find<TextBox>(SubMask<AddPublisherCampaignMask>(publisher), "txtCampain").Text = "Blog post";
             Save(SubMask<AddPublisherCampaignMask>(publisher));
             Assert.Equal("Blog post", Rows("Publisher").Rows[0]["CampaignName"]);
@@ -236,12 +236,12 @@ namespace Cube.Tests
             Answers.Enqueue(DialogResult.Yes);
             Answers.Enqueue(DialogResult.No);
             Select(campaigns, 0);
-            Click(Tool(mask, "Toolbar", "Delete"));
+            Click(Button(mask, "Toolbar", "Delete"));
             Assert.Equal(new object[] { "Blog deal" }, Column("Publisher", "CampaignName"));
             Assert.Equal("False", Rows("AdUnits").Rows[0]["Available"]);
 
             Select(campaigns, 0);
-            Click(Tool(mask, "Toolbar", "Delete"));
+            Click(Button(mask, "Toolbar", "Delete"));
             Assert.Empty(Rows("Publisher").Rows);
             Assert.Equal("True", Rows("AdUnits").Rows[0]["Available"]);
             Assert.Equal(new[] { "RES0007", "RES0008", "RES0007", "RES0008" }.Select(Messages.GetMessage), Shown);
@@ -301,14 +301,14 @@ namespace Cube.Tests
             Answer = DialogResult.No;
             Select(list, 0);
             Select(Find<ListView>(advertiser, "listPayments"), 0);
-            Click(Tool(advertiser, "Toolbar2", "Delete"));
+            Click(Button(advertiser, "Toolbar2", "Delete"));
             Click(Button(advertiser, "Close campaign"));
             Select(list, 0);
-            Click(Tool(advertiser, "Toolbar", "Delete"));
+            Click(Button(advertiser, "Toolbar", "Delete"));
             Select(Find<ListView>(publisher, "listPublisher"), 0);
             Click(Button(publisher, "Close campaign"));
             Select(Find<ListView>(publisher, "listPublisher"), 0);
-            Click(Tool(publisher, "Toolbar", "Delete"));
+            Click(Button(publisher, "Toolbar", "Delete"));
             Select(Find<ListView>(units, "listAdUnits"), 1);
             Click(Button(units, "Delete"));
 
@@ -358,34 +358,14 @@ namespace Cube.Tests
             return Rows(table).Rows.Cast<DataRow>().Select(r => r[column]).ToArray();
         }
 
-        private static ToolStripItem Tool(Control mask, string toolbar, string text)
-        {
-            foreach (ToolStrip strip in All<ToolStrip>(mask).Where(s => s.Name == toolbar && !(s.Parent is BaseSubMask))) {
-                foreach (ToolStripItem item in strip.Items) {
-                    if (item.Text == text) {
-                        return item;
-                    }
-                }
-            }
-            throw new ArgumentException("no button " + text);
-        }
-
         private static void Website(string link)
         {
-            SQLInsert insert = new SQLInsert();
-            insert.Into("Websites");
-            insert.SetColumnValue("Link", link);
-            insert.Execute();
+            Insert("Websites", "Link", link);
         }
 
         private static void AdUnit(string name, bool available)
         {
-            SQLInsert insert = new SQLInsert();
-            insert.Into("AdUnits");
-            insert.SetColumnValue("UnitName", name);
-            insert.SetColumnValue("Price", "10");
-            insert.SetColumnValue("Available", available ? "True" : "False");
-            insert.Execute();
+            Insert("AdUnits", "UnitName", name, "Price", "10", "Available", available ? "True" : "False");
         }
 
         private static void NewCampaign(AdvertiserMask mask, string title, DateTime start)
@@ -418,7 +398,7 @@ namespace Cube.Tests
 
         private static void Payment<T>(Control mask, string button, string amountField, string month, string amount) where T : Control
         {
-            Click(Tool(mask, "Toolbar2", button));
+            Click(Button(mask, "Toolbar2", button));
             T sub = SubMask<T>(mask);
             Find<TextBox>(sub, "txtMonth").Text = month;
             Find<TextBox>(sub, amountField).Text = amount;

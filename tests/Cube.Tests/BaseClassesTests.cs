@@ -166,33 +166,18 @@ namespace Cube.Tests
 
         private static void AddWebsite(string link)
         {
-            SQLInsert insert = new SQLInsert();
-            insert.Into("Websites");
-            insert.SetColumnValue("Link", link);
-            insert.Execute();
+            Insert("Websites", "Link", link);
         }
 
         private static void AddAccount(int port)
         {
-            SQLInsert insert = new SQLInsert();
-            insert.Into("EmailAccounts");
-            insert.SetColumnValue("Name", "Me");
-            insert.SetColumnValue("EmailAddress", "me@example.org");
-            insert.SetColumnValue("Password", Security.EncryptString("mail-pass", "ENCRYPTION_KEY_PLACEHOLDER"));
-            insert.SetColumnValue("Host", "127.0.0.1");
-            insert.SetColumnValue("Port", port.ToString());
-            insert.Execute();
+            Insert("EmailAccounts", "Name", "Me", "EmailAddress", "me@example.org", "Password", Security.EncryptString("mail-pass", "ENCRYPTION_KEY_PLACEHOLDER"),
+                "Host", "127.0.0.1", "Port", port.ToString());
         }
 
         private static void AddPartner(string email, string link = "http://127.0.0.1:9/")
         {
-            SQLInsert insert = new SQLInsert();
-            insert.Into("Partners");
-            insert.SetColumnValue("Company", email);
-            insert.SetColumnValue("PartnerLink", link);
-            insert.SetColumnValue("YourLink", "http://www.mysite.example");
-            insert.SetColumnValue("Email", email);
-            insert.Execute();
+            Insert("Partners", "Company", email, "PartnerLink", link, "YourLink", "http://www.mysite.example", "Email", email);
         }
 
         /// <summary>

@@ -13,11 +13,7 @@ namespace Cube.Tests
     {
         private static void AddContact(string name, string company)
         {
-            SQLInsert insert = new SQLInsert();
-            insert.Into("Contacts");
-            insert.SetColumnValue("ContactName", name);
-            insert.SetColumnValue("Company", company);
-            insert.Execute();
+            Insert("Contacts", "ContactName", name, "Company", company);
         }
 
         [Fact]

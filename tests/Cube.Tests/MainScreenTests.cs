@@ -297,15 +297,5 @@ namespace Cube.Tests
         {
             Insert("Contacts", "ContactName", name, "Email", email);
         }
-
-        private static void Insert(string table, params string[] columnsAndValues)
-        {
-            SQLInsert insert = new SQLInsert();
-            insert.Into(table);
-            for (int i = 0; i < columnsAndValues.Length; i += 2) {
-                insert.SetColumnValue(columnsAndValues[i], columnsAndValues[i + 1]);
-            }
-            insert.Execute();
-        }
     }
 }

@@ -22,16 +22,6 @@ namespace Cube.Tests
             Insert("Websites", "Link", "http://a.example");
         }
 
-        private static void Insert(string table, params string[] columnsAndValues)
-        {
-            SQLInsert insert = new SQLInsert();
-            insert.Into(table);
-            for (int i = 0; i < columnsAndValues.Length; i += 2) {
-                insert.SetColumnValue(columnsAndValues[i], columnsAndValues[i + 1]);
-            }
-            insert.Execute();
-        }
-
         /// <summary>
         /// Stores a payment for the first row of the list through the mask's New payment sub-mask:
         /// month or description "May", a development payment on the websites screen.

@@ -29,16 +29,6 @@ namespace Cube.Tests
             return item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
         }
 
-        private static void Insert(string table, params string[] columnsAndValues)
-        {
-            SQLInsert insert = new SQLInsert();
-            insert.Into(table);
-            for (int i = 0; i < columnsAndValues.Length; i += 2) {
-                insert.SetColumnValue(columnsAndValues[i], columnsAndValues[i + 1]);
-            }
-            insert.Execute();
-        }
-
         private static DataRow Partner(string company)
         {
             return Rows("Partners").Rows.Cast<DataRow>().Single(r => r["Company"].ToString() == company);

@@ -86,7 +86,18 @@ namespace Cube.Tests
         /// </summary>
         protected static ToolStripItem Button(Control parent, string text)
         {
+            return Button(parent, null, text);
+        }
+
+        /// <summary>
+        /// The button with this text on the mask's own tool strip of this name, not a sub-mask's.
+        /// </summary>
+        protected static ToolStripItem Button(Control parent, string toolbar, string text)
+        {
             foreach (ToolStrip strip in All<ToolStrip>(parent)) {
+                if (toolbar != null && (strip.Name != toolbar || strip.Parent is Cube.Modules.Masks.BaseSubMask)) {
+                    continue;
+                }
                 foreach (ToolStripItem item in strip.Items) {
                     if (item.Text == text) {
                         return item;
@@ -147,6 +158,16 @@ namespace Cube.Tests
             typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
             Application.DoEvents();
+        }
+
+        protected static void Insert(string table, params string[] columnsAndValues)
+        {
+            SQLInsert insert = new SQLInsert();
+            insert.Into(table);
+            for (int i = 0; i < columnsAndValues.Length; i += 2) {
+                insert.SetColumnValue(columnsAndValues[i], columnsAndValues[i + 1]);
+            }
+            insert.Execute();
         }
 
         protected static DataTable Rows(string table)

@@ -16,28 +16,14 @@ namespace Cube.Tests
     {
         private static readonly DateTime Expiration = new DateTime(2031, 5, 17);
 
-        /// <summary>
-        /// The button with this text on one named tool strip: both of the mask's toolbars have an
-        /// Edit and a Delete button.
-        /// </summary>
-        private static ToolStripItem Bar(Control mask, string toolbar, string text)
-        {
-            return Find<ToolStrip>(mask, toolbar).Items.Cast<ToolStripItem>().Single(i => i.Text == text);
-        }
-
         private static void InsertWebsite(string link)
         {
-            SQLInsert insert = new SQLInsert();
-            insert.Into("Websites");
-            insert.SetColumnValue("Link", link);
-            insert.SetColumnValue("DomainExpiration", Expiration.ToString());
-            insert.SetColumnValue("Costs", "10");
-            insert.Execute();
+            Insert("Websites", "Link", link, "DomainExpiration", Expiration.ToString(), "Costs", "10");
         }
 
         private static AddPaymentsMask NewPayment(MyWebsitesMask mask, string description, int paymentFor, string costs)
         {
-            Click(Bar(mask, "Toolbar2", "New payment"));
+            Click(Button(mask, "Toolbar2", "New payment"));
             AddPaymentsMask sub = SubMask<AddPaymentsMask>(mask);
             Find<InputField>(sub, "txtDescription").Text = description;
             Find<ComboBox>(sub, "cmbPaymentFor").SelectedIndex = paymentFor;
@@ -52,7 +38,7 @@ namespace Cube.Tests
         {
             MyWebsitesMask mask = Host(new MyWebsitesMask());
             ListView list = Find<ListView>(mask, "listWebsites");
-            Click(Bar(mask, "Toolbar", "New"));
+            Click(Button(mask, "Toolbar", "New"));
             AddWebsiteMask add = SubMask<AddWebsiteMask>(mask);
             Find<InputField>(add, "txtWebsiteLink").Text = "http://a.example";
             Find<DateTimePicker>(add, "dateTimePicker").Value = Expiration;
@@ -62,7 +48,7 @@ namespace Cube.Tests
             Assert.Equal("http://a.example", list.Items[0].SubItems[1].Text);
 
             Select(list, 0);
-            Click(Bar(mask, "Toolbar", "Edit"));
+            Click(Button(mask, "Toolbar", "Edit"));
             AddWebsiteMask edit = SubMask<AddWebsiteMask>(mask);
             Assert.Equal(Expiration, Find<DateTimePicker>(edit, "dateTimePicker").Value);
             Assert.Equal("12", Find<InputField>(edit, "txtCosts").Text);
@@ -75,7 +61,7 @@ namespace Cube.Tests
             Assert.Equal("http://b.example", list.Items[0].SubItems[1].Text);
 
             Select(list, 0);
-            Click(Bar(mask, "Toolbar", "Delete"));
+            Click(Button(mask, "Toolbar", "Delete"));
             Assert.Equal(new[] { Messages.GetMessage("RES0005") }, Shown);
             Assert.Empty(Rows("Websites").Rows);
             Assert.Empty(list.Items);
@@ -98,7 +84,7 @@ namespace Cube.Tests
             Assert.Equal(2, payments.Items.Count);
 
             Select(payments, 0);
-            Click(Bar(mask, "Toolbar2", "Edit"));
+            Click(Button(mask, "Toolbar2", "Edit"));
             AddPaymentsMask edit = SubMask<AddPaymentsMask>(mask);
             Assert.Equal("Domain renewal", Find<ComboBox>(edit, "cmbPaymentFor").Text);
             Assert.Equal(Expiration, Find<DateTimePicker>(edit, "dateTimePicker").Value);
@@ -110,7 +96,7 @@ namespace Cube.Tests
             Assert.Equal(Expiration, DateTime.Parse(edited["PayedUntil"].ToString()));
 
             Select(payments, 1);
-            Click(Bar(mask, "Toolbar2", "Delete"));
+            Click(Button(mask, "Toolbar2", "Delete"));
             Assert.Equal(new[] { Messages.GetMessage("RES0009") }, Shown);
             Assert.Equal("Renewal", Rows("WebsitesPayments").Rows.Cast<DataRow>().Single()["Description"]);
             Assert.Single(payments.Items);
@@ -120,7 +106,7 @@ namespace Cube.Tests
         public void SavingAWebsiteWithAnEmptyLinkSaysSoAndStoresNothing()
         {
             MyWebsitesMask mask = Host(new MyWebsitesMask());
-            Click(Bar(mask, "Toolbar", "New"));
+            Click(Button(mask, "Toolbar", "New"));
             AddWebsiteMask add = SubMask<AddWebsiteMask>(mask);
             Find<InputField>(add, "txtCosts").Text = "12";
             Save(add);
@@ -151,8 +137,8 @@ namespace Cube.Tests
             NewPayment(mask, "Hosting", 1, "5");
             Answer = DialogResult.No;
             Select(Find<ListView>(mask, "listPayments"), 0);
-            Click(Bar(mask, "Toolbar2", "Delete"));
-            Click(Bar(mask, "Toolbar", "Delete"));
+            Click(Button(mask, "Toolbar2", "Delete"));
+            Click(Button(mask, "Toolbar", "Delete"));
             Assert.Equal(new[] { Messages.GetMessage("RES0009"), Messages.GetMessage("RES0005") }, Shown);
             Assert.Single(Rows("Websites").Rows);
             Assert.Single(Rows("WebsitesPayments").Rows);
@@ -167,23 +153,23 @@ namespace Cube.Tests
             MyWebsitesMask mask = Host(new MyWebsitesMask());
             ListView websites = Find<ListView>(mask, "listWebsites");
             ListView payments = Find<ListView>(mask, "listPayments");
-            Assert.False(Bar(mask, "Toolbar2", "New payment").Enabled);
+            Assert.False(Button(mask, "Toolbar2", "New payment").Enabled);
             Select(websites, 1);
             NewPayment(mask, "Hosting", 1, "5");
             Assert.Equal("2", Rows("WebsitesPayments").Rows[0]["WebsiteID"].ToString());
 
             Select(payments, 0);
-            Assert.True(Bar(mask, "Toolbar2", "Edit").Enabled);
+            Assert.True(Button(mask, "Toolbar2", "Edit").Enabled);
             Select(websites, 0);
             Assert.Empty(payments.Items);
-            Assert.False(Bar(mask, "Toolbar2", "Edit").Enabled);
-            Assert.True(Bar(mask, "Toolbar2", "New payment").Enabled);
+            Assert.False(Button(mask, "Toolbar2", "Edit").Enabled);
+            Assert.True(Button(mask, "Toolbar2", "New payment").Enabled);
             Select(websites, 1);
             Assert.Equal("Hosting", payments.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
             Select(websites, -1);
             Assert.Empty(payments.Items);
-            Assert.False(Bar(mask, "Toolbar2", "New payment").Enabled);
-            Assert.False(Bar(mask, "Toolbar", "Edit").Enabled);
+            Assert.False(Button(mask, "Toolbar2", "New payment").Enabled);
+            Assert.False(Button(mask, "Toolbar", "Edit").Enabled);
         }
 
         [Fact]
@@ -194,7 +180,7 @@ namespace Cube.Tests
             Select(Find<ListView>(mask, "listWebsites"), 0);
             AddPaymentsMask noDescription = NewPayment(mask, "", 0, "20");
             Close(noDescription);
-            Click(Bar(mask, "Toolbar2", "New payment"));
+            Click(Button(mask, "Toolbar2", "New payment"));
             AddPaymentsMask noType = SubMask<AddPaymentsMask>(mask);
             Find<InputField>(noType, "txtDescription").Text = "Renewal";
             Find<InputField>(noType, "txtCosts").Text = "20";
@@ -215,14 +201,14 @@ namespace Cube.Tests
             NewPayment(mask, "Renewal", 0, "20");
             ListView payments = Find<ListView>(mask, "listPayments");
             Select(payments, 0);
-            Click(Bar(mask, "Toolbar2", "Edit"));
+            Click(Button(mask, "Toolbar2", "Edit"));
             AddPaymentsMask edit = SubMask<AddPaymentsMask>(mask);
             Assert.False(Find<DateTimePicker>(edit, "dateTimePicker").Visible);
             Find<ComboBox>(edit, "cmbPaymentFor").SelectedIndex = 1;
             Find<DateTimePicker>(edit, "dateTimePicker").Value = Expiration.AddYears(1);
             Save(edit);
             Select(payments, 1);
-            Click(Bar(mask, "Toolbar2", "Edit"));
+            Click(Button(mask, "Toolbar2", "Edit"));
             edit = SubMask<AddPaymentsMask>(mask);
             Find<ComboBox>(edit, "cmbPaymentFor").SelectedIndex = 3;
             Save(edit);
