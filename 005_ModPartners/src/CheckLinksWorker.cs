@@ -191,6 +191,8 @@ namespace Mod.Partners
 
                 // read code from webiste
                 string htmlCode = reader.ReadToEnd();
+                // Closing the reader closes the response and frees its connection to the host.
+                reader.Close();
                 // GetCode returns "" when no surrounding anchor is found, which counts as not
                 // nofollow.
                 string strSearchCode = GetCode(htmlCode, strYourLink).ToLower();

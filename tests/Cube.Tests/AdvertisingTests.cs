@@ -79,6 +79,7 @@ namespace Cube.Tests
             Click(Button(mask, "Toolbar2", "Delete"));
             Assert.Equal(100d, Convert.ToDouble(Rows("Advertiser").Rows[0]["Price"]));
             Assert.Equal(1, Rows("AdvertiserPayments").Rows.Count);
+            Assert.Equal("March", payments.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
             Assert.Equal(new[] { Messages.GetMessage("RES0009") }, Shown);
         }
 
@@ -167,6 +168,7 @@ namespace Cube.Tests
             Click(Button(mask, "Toolbar2", "Delete"));
             Assert.Equal(150d, Convert.ToDouble(Rows("Publisher").Rows[0]["Costs"]));
             Assert.Equal(new[] { "May" }, Column("PublisherPayments", "Month"));
+            Assert.Equal("May", payments.Items.Cast<ListViewItem>().Single().SubItems[2].Text);
         }
 
         [Fact]
@@ -231,6 +233,8 @@ namespace Cube.Tests
             PublisherMask mask = Host(new PublisherMask());
             NewPublisherCampaign(mask, "Blog deal", "Jane Doe");
             ListView campaigns = Find<ListView>(mask, "listPublisher");
+            Select(campaigns, 0);
+            Payment<AddPublisherPaymentsMask>(mask, "New payment", "txtIncome", "May", "100");
 
             // Yes to the delete, No to the close it asks next: the campaign and its unit stay held.
             Answers.Enqueue(DialogResult.Yes);
@@ -245,6 +249,11 @@ namespace Cube.Tests
             Assert.Empty(Rows("Publisher").Rows);
             Assert.Equal("True", Rows("AdUnits").Rows[0]["Available"]);
             Assert.Equal(new[] { "RES0007", "RES0008", "RES0007", "RES0008" }.Select(Messages.GetMessage), Shown);
+
+            // The next campaign takes the freed ID, but not the deleted one's payments.
+            NewPublisherCampaign(mask, "Shop deal", "Joe Bloggs");
+            Select(campaigns, 0);
+            Assert.Empty(Find<ListView>(mask, "listPayments").Items);
         }
 
         [Fact]

@@ -57,6 +57,15 @@ namespace Cube.Tests
             sub.Dispose();
             Application.DoEvents();
             Assert.True(window.IsDisposed);
+
+            // Closed from its own window, as its title-bar button does.
+            Click(Button(mask, "New"));
+            sub = SubMask<AddAdvertiserCampaignMask>(mask);
+            window = sub.FindForm();
+            window.Close();
+            Application.DoEvents();
+            Assert.True(window.IsDisposed);
+            Assert.True(sub.IsDisposed);
         }
 
         [Fact]
@@ -89,6 +98,14 @@ namespace Cube.Tests
             Assert.True(Type(costs, 'x'));
             Assert.False(Type(costs, System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0]));
             Assert.False(Type(costs, '\b'));
+
+            string separator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            foreach (char key in "1" + separator + "2" + separator + "3") {
+                if (!Type(costs, key)) {
+                    costs.AppendText(key.ToString());
+                }
+            }
+            Assert.Equal("1" + separator + "23", costs.Text);
         }
 
         [Fact]

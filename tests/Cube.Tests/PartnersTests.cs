@@ -54,6 +54,7 @@ namespace Cube.Tests
                         int index = Array.IndexOf(pathsAndPages, context.Request.Url.AbsolutePath);
                         context.Response.StatusCode = index >= 0 && index % 2 == 0 ? 200 : 404;
                         byte[] body = Encoding.UTF8.GetBytes(context.Response.StatusCode == 200 ? pathsAndPages[index + 1] : "");
+                        context.Response.ContentLength64 = body.Length;
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
                     }

@@ -61,10 +61,17 @@ namespace Cube.Tests
             Assert.Equal("http://b.example", list.Items[0].SubItems[1].Text);
 
             Select(list, 0);
+            NewPayment(mask, "Renewal", 0, "20");
             Click(Button(mask, "Toolbar", "Delete"));
             Assert.Equal(new[] { Messages.GetMessage("RES0005") }, Shown);
             Assert.Empty(Rows("Websites").Rows);
             Assert.Empty(list.Items);
+
+            // The next website takes the freed ID, but not the deleted one's payments.
+            InsertWebsite("http://c.example");
+            MyWebsitesMask next = Host(new MyWebsitesMask());
+            Select(Find<ListView>(next, "listWebsites"), 0);
+            Assert.Empty(Find<ListView>(next, "listPayments").Items);
         }
 
         [Fact]

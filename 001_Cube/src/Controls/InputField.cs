@@ -5,7 +5,8 @@ namespace Cube.Controls
 {
     /// <summary>
     /// Text box of the sub-masks. FieldDataType "integer" takes only digits, "double" digits and
-    /// the culture's decimal separator, "string" any text; FieldMandatory marks a required field.
+    /// a single decimal separator of the culture, "string" any text; FieldMandatory marks a
+    /// required field.
     /// </summary>
     public class InputField : TextBox
     {
@@ -32,7 +33,8 @@ namespace Cube.Controls
                     e.Handled = true;
                 }
                 else if (strFieldDataType == "double" && !char.IsDigit(e.KeyChar)
-                    && e.KeyChar.ToString() != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator) {
+                    && (e.KeyChar.ToString() != CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator
+                        || Text.Contains(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator))) {
                     e.Handled = true;
                 }
             }

@@ -26,7 +26,11 @@ namespace Cube.Modules
                 dialog.ClientSize = subMask.Size;
                 subMask.Dock = DockStyle.Fill;
                 dialog.Controls.Add(subMask);
-                subMask.Disposed += delegate(object sender, EventArgs e) { dialog.Close(); };
+                subMask.Disposed += delegate(object sender, EventArgs e) {
+                    if (!dialog.Disposing && !dialog.IsDisposed) {
+                        dialog.Close();
+                    }
+                };
                 dialog.Show(parentMask.FindForm());
             }
             else {

@@ -375,8 +375,8 @@ namespace Mod.Advertising.Presenter
                     // Recalculated from the payments that are left, so deleting the last payment
                     // sets the campaign Price to 0.
                     this.UpdateCampaignCosts();
-                    this.FillView();
                     this.FillPaymentsView();
+                    this.FillView();
                 }
             }
             catch (Exception exception)

@@ -364,6 +364,10 @@ namespace Mod.Advertising.Presenter
                         return;
                     }
 
+                    SQLDelete d = new SQLDelete();
+                    d.Source("PublisherPayments");
+                    d.Filter("CampaignID", view.CurrentID.ToString());
+                    d.Execute();
                     SQLDelete sm = new SQLDelete();
                     sm.Source("Publisher");
                     sm.Filter("ID", view.CurrentID.ToString());
@@ -513,8 +517,8 @@ namespace Mod.Advertising.Presenter
                     sm.Execute();
 
                     UpdateCampaignIncome();
-                    FillView();
                     FillPaymentsView();
+                    FillView();
                 }
             }
             catch (Exception ex)

@@ -142,6 +142,10 @@ namespace Mod.Websites.Presenter
                 bool retVal = MessageDialog.Question("RES0005");
                 if (retVal)
                 {
+                    SQLDelete deletePayments = new SQLDelete();
+                    deletePayments.Source("WebsitesPayments");
+                    deletePayments.Filter("WebsiteID", this.view.CurrentID.ToString());
+                    deletePayments.Execute();
                     SQLDelete deleteStatement = new SQLDelete();
                     deleteStatement.Source("Websites");
                     deleteStatement.Filter("ID", this.view.CurrentID.ToString());
