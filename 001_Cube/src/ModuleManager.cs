@@ -306,9 +306,7 @@ namespace Cube
                     if (objMainMask == null)
                     {
                         // About, DataBaseAdmin, EmailAccount, Main and Settings all share this
-                        // single MainMask instance and differ only in the tab they select. On
-                        // first creation no ShowTab call is made, so the tab shown is whichever
-                        // one MainMask opens with, not necessarily the requested one.
+                        // single MainMask instance and differ only in the tab they select.
                         objMainMask = new MainMask();
                         objMainMask.Parent = Parent;
                         objMainMask.Dock = DockStyle.Fill;
@@ -316,10 +314,9 @@ namespace Cube
                     else
                     {
                         objMainMask.Visible = true;
-                        // Only a reused MainMask is switched to the requested tab; this call comes
-                        // after making it visible.
-                        objMainMask.ShowTab(MainMask.TabPagesEnum.About);
                     }
+                    // A new or a reused MainMask is switched to the requested tab.
+                    objMainMask.ShowTab(MainMask.TabPagesEnum.About);
                     break;
 
                 case Modules.DataBaseAdmin:
@@ -332,8 +329,8 @@ namespace Cube
                     else
                     {
                         objMainMask.Visible = true;
-                        objMainMask.ShowTab(MainMask.TabPagesEnum.DataBaseAdmin);
                     }
+                    objMainMask.ShowTab(MainMask.TabPagesEnum.DataBaseAdmin);
                     break;
 
                 case Modules.EmailAccount:
@@ -346,8 +343,8 @@ namespace Cube
                     else
                     {
                         objMainMask.Visible = true;
-                        objMainMask.ShowTab(MainMask.TabPagesEnum.EmailAccount);
                     }
+                    objMainMask.ShowTab(MainMask.TabPagesEnum.EmailAccount);
                     break;
                 // Help and OnlineDocumentation draw nothing. Because the loop above has already
                 // hidden every control, selecting either one leaves Parent empty.
@@ -379,8 +376,8 @@ namespace Cube
                     else
                     {
                         objMainMask.Visible = true;
-                        objMainMask.ShowTab(MainMask.TabPagesEnum.Settings);
                     }
+                    objMainMask.ShowTab(MainMask.TabPagesEnum.Settings);
                     break;
                 #endregion
             }

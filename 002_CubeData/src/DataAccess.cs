@@ -106,9 +106,10 @@ namespace Cube.Data
                 // abrimos la conexión
                 sqlConnection.Open();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                Cube.User.MessageDialog.Error(ex);
+                // el fallo pasa al que llama, que lo muestra y no sigue con la conexión cerrada
+                throw;
             }
         }
 
@@ -132,11 +133,14 @@ namespace Cube.Data
                 sqlCommand = sqlConnection.CreateCommand();
                 sqlCommand.CommandText = strQuery;
                 sqlCommand.ExecuteNonQuery();
-                CloseConnection();
             }
             catch (Exception ex)
             {
                 Cube.User.MessageDialog.Error(ex);
+            }
+            finally
+            {
+                CloseConnection();
             }
         }
 
@@ -150,15 +154,20 @@ namespace Cube.Data
             DataSet dataSet = new DataSet();
             DataTable dataTable = new DataTable();
 
-            OpenConnection();
+            try
+            {
+                OpenConnection();
 
-            sqlCommand = sqlConnection.CreateCommand();
-            sqlDataAdapter = new SQLiteDataAdapter(strQuery, sqlConnection);
-            dataSet.Reset();
-            sqlDataAdapter.Fill(dataSet);
-            dataTable = dataSet.Tables[0];
-
-            CloseConnection();
+                sqlCommand = sqlConnection.CreateCommand();
+                sqlDataAdapter = new SQLiteDataAdapter(strQuery, sqlConnection);
+                dataSet.Reset();
+                sqlDataAdapter.Fill(dataSet);
+                dataTable = dataSet.Tables[0];
+            }
+            finally
+            {
+                CloseConnection();
+            }
 
             return dataTable;
         }

@@ -59,7 +59,7 @@ namespace Cube.Data
         /// <param name="strColumn2">La columna2</param>
         public void Join(string strTable1, string strTable2, string strColumn1, string strColumn2)
         {
-            strJoin = strSelect + strFrom + " INNER JOIN " + strTable2 + " ON " + strTable1 + "." + strColumn1 + " = " + strTable2 + "." + strColumn2;
+            strJoin = "SELECT " + strSelect.TrimEnd(',') + strFrom + " INNER JOIN " + strTable2 + " ON " + strTable1 + "." + strColumn1 + " = " + strTable2 + "." + strColumn2;
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Cube.Data
         public DataTable GetDataTable()
         {
             // quitamos la última coma
-            strSelect = strSelect.Remove(strSelect.Length - 1, 1);
+            strSelect = strSelect.TrimEnd(',');
             // string con la query que ejecutaremos
             strQuery = "SELECT " + strSelect + strFrom + strWhere;
 

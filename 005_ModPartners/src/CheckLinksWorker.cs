@@ -91,9 +91,8 @@ namespace Mod.Partners
         private void Worker_DoWork(object sender, DoWorkEventArgs e)
         {
             int intRowCount = dt.Rows.Count;
-            // Integer step per row. With 3 rows the step is 33 and the final progress is 99; with
-            // 0 rows it is 0, which avoids dividing by zero.
-            ProgressValue = intRowCount > 0 ? 100 / intRowCount : 0;
+            // Rows done so far; each report gives their share of all rows in percent, so with 3
+            // rows the reports are 33, 66 and 100.
             int progress = 0;
 
             string YourLink = "";
@@ -147,10 +146,11 @@ namespace Mod.Partners
                 upd.Where("ID", ID.ToString()); 
                 upd.Execute(); 
                 
-                progress += ProgressValue;
+                progress++;
+                ProgressValue = progress * 100 / intRowCount;
 
                 //Raise report progress event
-                worker.ReportProgress(progress, DateTime.Now);
+                worker.ReportProgress(ProgressValue, DateTime.Now);
             }
         }
 

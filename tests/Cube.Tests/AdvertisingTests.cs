@@ -43,8 +43,12 @@ namespace Cube.Tests
 
             Select(list, 0);
             Click(Button(mask, "Close campaign"));
-            Assert.Equal(0L, Convert.ToInt64(Rows("Advertiser").Rows[0]["Running"]));
-            Assert.Equal("Stopped", list.Items[0].SubItems[6].Text);
+            Assert.Equal(2L, Convert.ToInt64(Rows("Advertiser").Rows[0]["Running"]));
+            Assert.Equal("Closed", list.Items[0].SubItems[6].Text);
+            Select(list, 0);
+            Click(Button(mask, "Toolbar", "Edit"));
+            Save(SubMask<AddAdvertiserCampaignMask>(mask));
+            Assert.Equal(2L, Convert.ToInt64(Rows("Advertiser").Rows[0]["Running"]));
 
             Select(list, 0);
             Click(Button(mask, "Toolbar", "Delete"));
@@ -267,6 +271,9 @@ namespace Cube.Tests
             Find<TextBox>(campaign, "txtCampain").Text = "Spring";
             Find<ComboBox>(campaign, "cmbAdvertisingType").SelectedIndex = 1;
             Save(campaign);
+            Find<ComboBox>(campaign, "cmbYourWebsite").SelectedIndex = 0;
+            Find<TextBox>(campaign, "txtPayDay").Text = "1st";
+            Save(campaign);
             Assert.False(campaign.IsDisposed);
             Close(campaign);
             Assert.Empty(Rows("Advertiser").Rows);
@@ -285,11 +292,15 @@ namespace Cube.Tests
             Assert.Equal(1, Rows("AdUnits").Rows.Count);
 
             PublisherMask publisher = Host(new PublisherMask());
-            Close(NewPublisherCampaign(publisher, "Blog deal", ""));
+            AddPublisherCampaignMask blog = NewPublisherCampaign(publisher, "Blog deal", "");
+            Find<TextBox>(blog, "txtNewClient").Text = "Jane Doe";
+            Find<TextBox>(blog, "txtPayDay").Text = "5th";
+            Save(blog);
+            Close(blog);
             Assert.Empty(Rows("Publisher").Rows);
             Assert.Empty(Rows("Contacts").Rows);
             Assert.Equal("True", Rows("AdUnits").Rows[0]["Available"]);
-            Assert.Equal(Enumerable.Repeat(Messages.GetMessage("RES0004"), 4), Shown);
+            Assert.Equal(Enumerable.Repeat(Messages.GetMessage("RES0004"), 6), Shown);
         }
 
         [Fact]
@@ -354,6 +365,14 @@ namespace Cube.Tests
             NewPublisherCampaign(publisher, "Blog deal", "Jane Doe");
             Click(Button(publisher, "New"));
             Assert.Null(SubMask<AddPublisherCampaignMask>(publisher));
+            Select(Find<ListView>(publisher, "listPublisher"), 0);
+            Click(Button(publisher, "Toolbar", "Edit"));
+            AddPublisherCampaignMask edit = SubMask<AddPublisherCampaignMask>(publisher);
+            Find<ListView>(edit, "listAdUnits").Items[0].Checked = false;
+            Save(edit);
+            Assert.Equal("True", Rows("AdUnits").Rows[0]["Available"]);
+            Click(Button(publisher, "New"));
+            Close(SubMask<AddPublisherCampaignMask>(publisher));
             Select(Find<ListView>(publisher, "listPublisher"), 0);
             Click(Button(publisher, "Close campaign"));
             Select(Find<ListView>(publisher, "listPublisher"), 0);

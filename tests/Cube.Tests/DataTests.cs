@@ -35,6 +35,16 @@ namespace Cube.Tests
             Assert.Equal("3", table.Rows[0]["ID"].ToString());
             Assert.Equal("Anna", table.Rows[1]["ContactName"].ToString());
             Assert.Equal("O'Neil", Rows("Contacts").Rows[1]["ContactName"].ToString());
+
+            Insert("Publisher", "CampaignName", "Blog deal");
+            Insert("PublisherPayments", "CampaignID", "1", "Month", "May");
+            SQLSelect join = new SQLSelect();
+            join.Select("CampaignName");
+            join.Select("Month");
+            join.From("Publisher");
+            join.Join("Publisher", "PublisherPayments", "ID", "CampaignID");
+            DataTable joined = join.GetDataTable();
+            Assert.Equal("Blog deal May", joined.Rows[0]["CampaignName"] + " " + joined.Rows[0]["Month"]);
         }
 
         [Fact]

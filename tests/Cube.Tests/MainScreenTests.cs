@@ -180,6 +180,12 @@ namespace Cube.Tests
                 Assert.False(sub.IsDisposed);
                 Close(sub);
             }
+            Click(Button(mask, "New"));
+            AddEmailAccountMask tooLarge = SubMask<AddEmailAccountMask>(mask);
+            Fill(tooLarge, "Ann", "ann@example.org", "s3cret", "127.0.0.1", "99999999999");
+            Save(tooLarge);
+            Assert.False(tooLarge.IsDisposed);
+            Close(tooLarge);
             Assert.Single(Rows("EmailAccounts").Rows);
 
             Select(Find<ListView>(mask, "listAccounts"), 0);
@@ -187,7 +193,7 @@ namespace Cube.Tests
             Find<InputField>(SubMask<AddEmailAccountMask>(mask), "txtHost").Text = "";
             Save(SubMask<AddEmailAccountMask>(mask));
             Assert.Equal("smtp.example", Rows("EmailAccounts").Rows[0]["Host"]);
-            Assert.Equal(Enumerable.Repeat(Messages.GetMessage("RES0004"), 6), Shown);
+            Assert.Equal(Enumerable.Repeat(Messages.GetMessage("RES0004"), 7), Shown);
         }
 
         [Fact]

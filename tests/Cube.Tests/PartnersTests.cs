@@ -137,6 +137,11 @@ namespace Cube.Tests
             Fill(add, "txtPartnerLink", "http://linkco.test/links.html");
             Fill(add, "txtEmail", "info@linkco.test");
             Find<ComboBox>(add, "cmbYourWebsite").SelectedIndex = 1;
+            ComboBox websites = new ComboBox();
+            websites.Items.Add(MySite);
+            add.YourWebsite = websites;
+            Assert.Same(add, websites.Parent);
+            websites.SelectedIndex = 0;
             Save(add);
             Assert.True(add.IsDisposed);
             Assert.Equal(new[] { "Old partner", "Link Co" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));

@@ -33,6 +33,10 @@ namespace Cube.Forms
 				{
 					components.Dispose();
 				}
+				// The images loaded from the theme files are released with the control.
+				leftPictureBox.Image.Dispose();
+				rightPictureBox.Image.Dispose();
+				BackgroundImage.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -105,11 +109,13 @@ namespace Cube.Forms
 			if(Parent.Height ==28)
 			{
 				Parent.Height =intParentHeight;				
+				BackgroundImage.Dispose();
 				BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/header-menu.bmp");
 			}else{
 				// The current height is saved so the next click can restore it.
 				intParentHeight=Parent.Height ;
 				Parent.Height =28;
+				BackgroundImage.Dispose();
 				BackgroundImage				= System.Drawing.Image.FromFile (Paths.GetThemePath + @"/header-menu-closed.bmp");
 			}
 		}

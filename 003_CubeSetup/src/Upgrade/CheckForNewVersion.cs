@@ -24,6 +24,7 @@ namespace Cube.Setup.Upgrade
             worker.WorkerReportsProgress = true;
             worker.WorkerSupportsCancellation = true;
             worker.DoWork += new DoWorkEventHandler(worker_DoWork);            
+            worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
         }
         #endregion
 
@@ -56,6 +57,13 @@ namespace Cube.Setup.Upgrade
             CheckNow();
 
             Cancel();
+        }
+        private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (JobIsDone != null)
+            {
+                JobIsDone(sender, e);
+            }
         }
         private void CheckNow()
         {

@@ -185,7 +185,8 @@ namespace Mod.Advertising.Presenter
                         StartDate = Convert.ToDateTime(campaign.Rows[0]["StartDate"]),
                         EndDate = Convert.ToDateTime(campaign.Rows[0]["EndDate"]),
                         ID = this.view.CurrentID,
-                        PayDay = Convert.ToInt32(campaign.Rows[0]["PayDay"])
+                        PayDay = Convert.ToInt32(campaign.Rows[0]["PayDay"]),
+                        Running = Convert.ToInt32(campaign.Rows[0]["Running"])
                     };
                     this.editMask.SetFields(model);
                     Cube.Data.SQLSelect s = new Cube.Data.SQLSelect();
@@ -477,9 +478,8 @@ namespace Mod.Advertising.Presenter
                 {
                     Cube.Data.SQLUpdate s = new Cube.Data.SQLUpdate();
                     s.Source(this.model.Table);
-                    // Closing sets Running to 0, which is the value the list shows as Stopped, not
-                    // 2.
-                    s.SetColumnValue("Running", "0");
+                    // Closing sets Running to 2, which the list shows as Closed.
+                    s.SetColumnValue("Running", "2");
                     s.Where("ID", this.view.CurrentID.ToString());
                     s.Execute();
                 }

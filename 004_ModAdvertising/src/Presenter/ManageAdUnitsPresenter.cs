@@ -301,6 +301,9 @@ namespace Mod.Advertising.Presenter
                 dt = sqlSelect.GetDataTable();
 
                 this.FillCustom(dt);
+                // The refilled list has no selection, so edit and delete wait for the next click.
+                this.view.EditButtonEnabled = false;
+                this.view.DeleteButtonEnabled = false;
             }
             catch (Exception ex)
             {

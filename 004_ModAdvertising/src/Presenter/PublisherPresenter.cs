@@ -543,8 +543,8 @@ namespace Mod.Advertising.Presenter
         }
 
         /// <summary>
-        /// Saves the edit mask to the campaign row and marks the submitted units as unavailable
-        /// when the campaign is not stopped.
+        /// Saves the edit mask to the campaign row and, when the campaign is not stopped, frees its
+        /// units and marks the submitted ones as unavailable.
         /// </summary>
         private void EditItem(object sender, EventArgs e)
         {
@@ -574,6 +574,17 @@ namespace Mod.Advertising.Presenter
                 pdt.Where("Running='0' AND ID='" + pm.ID.ToString() + "'");
 
                 DataTable dt = pdt.GetDataTable();
+
+                // The units of a running campaign are freed first, so that those unchecked in the
+                // edit stay available and the checked ones are taken again below.
+                if (dt.Rows.Count == 0)
+                {
+                    SQLUpdate free = new SQLUpdate();
+                    free.Source("AdUnits");
+                    free.SetColumnValue("Available", "True");
+                    free.Where("AssignedCampID", pm.ID.ToString());
+                    free.Execute();
+                }
 
                 // Only Available is set here; AssignedCampID is left unchanged.
                 if (dt.Rows.Count == 0 && pm.AdUnits != null)

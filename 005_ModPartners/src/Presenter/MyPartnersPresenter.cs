@@ -295,10 +295,15 @@ namespace Mod.Partners.Presenter
 
         /// <summary>
         /// Each report is treated as one finished partner. The percentage itself comes from the
-        /// worker.
+        /// worker. Reports still queued when the check was cancelled are dropped.
         /// </summary>
         private void Worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            if (worker == null)
+            {
+                return;
+            }
+
             intTotalItems--;
             intCheckedItems++;
 
@@ -434,19 +439,22 @@ namespace Mod.Partners.Presenter
                     s.From("Partners");
                 dt = s.GetDataTable();
 
-                System.Windows.Forms.ImageList imageList1 = new System.Windows.Forms.ImageList();
-                // The icons are loaded from disk on every refill. A missing file throws before
-                // Items.Clear, so the old rows stay visible.
-                System.Drawing.Image img_ok = System.Drawing.Image.FromFile(Cube.User.Paths.GetIconsPath + "yes_16.png");
-                System.Drawing.Image img_warn = System.Drawing.Image.FromFile(Cube.User.Paths.GetIconsPath + "warning_16.png");
-                System.Drawing.Image img_error = System.Drawing.Image.FromFile(Cube.User.Paths.GetIconsPath + "delete_16.png");
+                // The icons are loaded from disk on the first fill only and kept for the refills. A
+                // missing file throws before Items.Clear.
+                if (view.ListPartners.SmallImageList == null)
+                {
+                    System.Windows.Forms.ImageList imageList1 = new System.Windows.Forms.ImageList();
+                    System.Drawing.Image img_ok = System.Drawing.Image.FromFile(Cube.User.Paths.GetIconsPath + "yes_16.png");
+                    System.Drawing.Image img_warn = System.Drawing.Image.FromFile(Cube.User.Paths.GetIconsPath + "warning_16.png");
+                    System.Drawing.Image img_error = System.Drawing.Image.FromFile(Cube.User.Paths.GetIconsPath + "delete_16.png");
 
-                // The add order fixes the image indices used below: 0 ok, 1 warning, 2 delete.
-                imageList1.Images.Add(img_ok);
-                imageList1.Images.Add(img_warn);
-                imageList1.Images.Add(img_error);
+                    // The add order fixes the image indices used below: 0 ok, 1 warning, 2 delete.
+                    imageList1.Images.Add(img_ok);
+                    imageList1.Images.Add(img_warn);
+                    imageList1.Images.Add(img_error);
 
-                view.ListPartners.SmallImageList = imageList1;
+                    view.ListPartners.SmallImageList = imageList1;
+                }
 
                 view.ListPartners.Items.Clear();
                 if (dt != null)

@@ -216,8 +216,8 @@ namespace Cube.Masks.SubMasks
 
         private void Save(object sender, EventArgs e)
         {
-            // All five fields must be non-empty; on failure nothing is built and neither event
-            // fires.
+            // All five fields must be non-empty and the port a whole number; on failure nothing is
+            // built and neither event fires.
             if (!Validation) {
                 MessageDialog.Info("RES0004");
                 return;
@@ -228,8 +228,6 @@ namespace Cube.Masks.SubMasks
             model.EmailAddress = txtEmail.Text;
             model.Password     = txtPassword.Text;
             model.Host         = txtHost.Text;
-            // Only emptiness is checked, so text that is not a whole number in Int32 range makes
-            // Convert throw here.
             model.Port         = Convert.ToInt32(txtPort.Text);
             model.ID           = id;
 
@@ -264,11 +262,12 @@ namespace Cube.Masks.SubMasks
         private bool Validation
         {
             get {
+                int port;
                 if (txtName.Text == String.Empty
                     || txtEmail.Text == String.Empty
                     || txtPassword.Text == String.Empty
                     || txtHost.Text == String.Empty
-                    || txtPort.Text == String.Empty) {
+                    || !Int32.TryParse(txtPort.Text, out port)) {
                     return false;
                 }
 

@@ -19,6 +19,10 @@ namespace Mod.Advertising.Masks.SubMasks
         /// </summary>
         private int id;
         /// <summary>
+        /// The stored state of the edited campaign; zero for a new one.
+        /// </summary>
+        private int running;
+        /// <summary>
         /// Null until Save passes validation, so GetModel returns null before that.
         /// </summary>
         private AdvertiserModel model;
@@ -73,7 +77,8 @@ namespace Mod.Advertising.Masks.SubMasks
             this.model.StartDate = this.StartDatePicker.Value;
             this.model.EndDate = this.EndDatePicker.Value;
             this.model.ID = this.id;
-            // An empty pay day is stored as 0; Convert.ToInt32 throws on non-numeric text.
+            // An empty pay day is stored as 0; Validation has refused any other text that is no
+            // whole number.
             if (this.txtPayDay.Text != string.Empty)
             {
                 this.model.PayDay = Convert.ToInt32(this.txtPayDay.Text);
@@ -86,8 +91,13 @@ namespace Mod.Advertising.Masks.SubMasks
             this.model.Price = 0;
             this.model.YourWebsite = this.cmbYourWebsite.Text;
 
-            // A start at or before now marks the campaign as running (1), a future start as 0.
-            if (this.StartDatePicker.Value <= DateTime.Now)
+            // A closed campaign (2) stays closed. Otherwise a start at or before now marks the
+            // campaign as running (1), a future start as 0.
+            if (this.running == 2)
+            {
+                this.model.Running = 2;
+            }
+            else if (this.StartDatePicker.Value <= DateTime.Now)
             {
                 this.model.Running = 1;
             }
@@ -135,8 +145,9 @@ namespace Mod.Advertising.Masks.SubMasks
             }
             this.txtCosts.Text = dataElement.Price.ToString();
             this.cmbYourWebsite.Text = dataElement.YourWebsite;
-            // Keeps the edited record's ID so Save can write it back into the model.
+            // Keeps the edited record's ID and state so Save can write them back into the model.
             this.id = dataElement.ID;
+            this.running = dataElement.Running;
         }
 
         /// <summary>
@@ -155,9 +166,11 @@ namespace Mod.Advertising.Masks.SubMasks
         {
             get
             {
-                // Pay day, dates and cost model are not checked here.
+                // A pay day may be empty; dates and cost model are not checked here.
+                int payDay;
                 if (this.txtCampain.Text == string.Empty || this.cmbAdvertisingType.Text == string.Empty
-                    || this.cmbYourWebsite.Text == string.Empty)
+                    || this.cmbYourWebsite.Text == string.Empty
+                    || (this.txtPayDay.Text != string.Empty && !int.TryParse(this.txtPayDay.Text, out payDay)))
                 {
                     return false;
                 }

@@ -128,8 +128,7 @@ namespace Mod.Advertising.Masks.SubMasks {
 
       this.model.StartDate = this.StartDatePicker.Value;
       this.model.EndDate = this.EndDatePicker.Value;
-      // Validation has already rejected an empty pay day, so the conversion always sees text here.
-      // Text that is not a whole number makes Convert throw.
+      // Validation has already rejected an empty pay day or one that is no whole number.
       if ( this.txtPayDay.Text != String.Empty ) {
         this.model.PayDay = Convert.ToInt32( this.txtPayDay.Text );
       } // if
@@ -288,8 +287,9 @@ namespace Mod.Advertising.Masks.SubMasks {
     /// </summary>
     private bool Validation {
       get {
+        int payDay;
         if ( this.txtCampain.Text == string.Empty ||
-             this.txtPayDay.Text == string.Empty ||
+             !int.TryParse( this.txtPayDay.Text, out payDay ) ||
              this.cmbYourWebsite.Text == string.Empty ||
              this.cmbCampaignType.Text == string.Empty ) {
           return false;

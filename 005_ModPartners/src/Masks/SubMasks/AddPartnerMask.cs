@@ -166,8 +166,14 @@ namespace Mod.Partners.Masks.SubMasks
         // set Your Website List
         public ComboBox YourWebsite
         {
-            // Lets the caller fill the combo with the user's own websites.
-            set { this.cmbYourWebsite = value; }
+            // Lets the caller fill the combo with the user's own websites, or hand in a filled one
+            // that takes the shown combo's place.
+            set {
+                value.Bounds = this.cmbYourWebsite.Bounds;
+                this.Controls.Remove(this.cmbYourWebsite);
+                this.Controls.Add(value);
+                this.cmbYourWebsite = value;
+            }
             get { return this.cmbYourWebsite; }
         }
         // End: set Your Website List
